@@ -70,7 +70,6 @@ public class Spawner : MonoBehaviour
     void SpawnOne()
     {
         int random;
-        Spawnable choice;
         Quaternion randomRot;
         Vector3 randomOffset;
 
